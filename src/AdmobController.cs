@@ -1,0 +1,77 @@
+using UnityEngine;
+using System.Collections;
+public class AdmobController : MonoBehaviour
+{
+    [Header("Admob")]
+    [Space(1)]
+    public string adsUnitId = string.Empty;
+    public float delayTime = 1.0f;
+
+    /// <summary>
+    /// Set by the loaded event and cleared only by the opened event.
+    /// </summary>
+    private bool IsInterstisialsAdReady;
+
+    void Awake()
+    {
+    }
+    // Use this for initialization
+    void Start()
+    {
+        // A blank or whitespace-only id skips init and loading, but the listeners below are still
+        // added.
+        if (adsUnitId.ToString().Trim() != string.Empty)
+        {
+            if (SA_Singleton<AndroidAdMobController>.instance.IsInited)
+            {
+                // The shared unit id is replaced only when it differs, so components with the same
+                // id leave it alone.
+                if (!SA_Singleton<AndroidAdMobController>.instance.InterstisialUnitId.Equals(this.adsUnitId))
+                    SA_Singleton<AndroidAdMobController>.instance.SetInterstisialsUnitID(this.adsUnitId);
+            }
+            else
+            {
+                SA_Singleton<AndroidAdMobController>.instance.Init(this.adsUnitId);
+            }
+            LoadInterstitialAd();
+        }
+
+        SA_Singleton<AndroidAdMobController>.instance.addEventListener("on_interstitial_ad_loaded", OnInterstisialsLoaded);
+        SA_Singleton<AndroidAdMobController>.instance.addEventListener("on_interstitial_ad_opened", OnInterstisialsOpen);
+    }
+
+    void FixedUpdate()
+    {
+        if (IsInterstisialsAdReady)
+        {
+            // A new coroutine starts on every physics step until the opened event clears the flag,
+            // and each one calls ShowInterstitialAd after its own delay.
+            StartCoroutine("ShowAdmobInterstitialAds");
+        }
+    }
+    IEnumerator ShowAdmobInterstitialAds()
+    {
+
+        // WaitForSeconds uses scaled time, so a Time.timeScale of 0 holds the ad back.
+        yield return new WaitForSeconds(delayTime);
+        if (adsUnitId.ToString().Trim() != string.Empty)
+        {
+            SA_Singleton<AndroidAdMobController>.instance.ShowInterstitialAd();
+        }
+    }
+    private void LoadInterstitialAd()
+    {
+        SA_Singleton<AndroidAdMobController>.instance.LoadInterstitialAd();
+    }
+
+    void OnInterstisialsLoaded()
+    {
+        IsInterstisialsAdReady = true;
+    }
+
+
+    void OnInterstisialsOpen()
+    {
+        IsInterstisialsAdReady = false;
+    }
+}
