@@ -1,0 +1,8 @@
+/// <summary>
+/// The way a fish swims.
+/// </summary>
+public enum FishDirection
+{
+	MoveLeft,
+	MoveRight
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The way a bird flies.
+/// </summary>
+public enum GreenBirdDirection
+{
+	MoveLeft,
+	MoveRight
+}
