@@ -15,8 +15,7 @@ public class WaterController : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D incoming)
     {
-        // Checks this object's own tag, not the incoming collider's.
-        if (gameObject.tag == "BodyCharacter")
+        if (incoming.gameObject.tag == "BodyCharacter")
         {
             MainGameController.TotalHealthStat = 0;
         }
