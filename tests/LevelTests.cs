@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class LevelTests : GameTest
@@ -65,5 +67,29 @@ public class LevelTests : GameTest
         Assert.StartsWith("Level2", shows[4]);
         Assert.Equal("Scene 'Nowhere' couldn't be loaded because it has not been added to the build settings.\n", errors.ToString());
         Assert.StartsWith("StartGameScene", shows[5]);
+    }
+
+    [Fact]
+    public void WrongCommandsAndUnknownObjectsPrintOneErrorLineEachAndTheRunGoesOn()
+    {
+        var output = Play(Level1, "jump", "contact Player Nobody", "press Escape", "wait", "wait 3", "show");
+
+        Assert.Equal(4, output.Split('\n').Count(line => line.StartsWith("error: ")));
+        Assert.Contains("error: contact Player Nobody: no object named 'Nobody'", output);
+        Assert.Contains("time 01:17", output);
+    }
+
+    [Fact]
+    public void StatsStayWithinWhatTheHudCanShow()
+    {
+        Play(Level1, "wait 0.1");
+        (MainGameController.TotalCoinScore, MainGameController.TotalBulletAmount, MainGameController.TotalHealthStat) = (12345, 150, 101);
+        Engine.Run(0.5f);
+
+        var coin = Find("CoinUI").GetComponent<CoinUIController>();
+        Assert.Equal("9999", string.Concat(new[] { coin.n0, coin.n1, coin.n2, coin.n3 }.Select(image => image.sprite.name)));
+        Assert.Equal((9999, 99, 100), (MainGameController.TotalCoinScore, MainGameController.TotalBulletAmount, MainGameController.TotalHealthStat));
+        (MainGameController.TotalCoinScore, MainGameController.TotalBulletAmount, MainGameController.TotalHealthStat) = (-1, -1, -1);
+        Assert.Equal((0, 0, 0), (MainGameController.TotalCoinScore, MainGameController.TotalBulletAmount, MainGameController.TotalHealthStat));
     }
 }
