@@ -93,13 +93,15 @@ public static class Program
         {
             var body = shown.GetComponent<Rigidbody2D>();
             var renderer = shown.GetComponent<SpriteRenderer>();
+            var source = shown.GetComponent<AudioSource>();
             var turn = 2 * Math.Atan2(shown.transform.rotation.y, shown.transform.rotation.w) * 180 / Math.PI;
             output.WriteLine($"  {shown.name} at {shown.transform.position}" +
                 (Math.Abs(turn) > 0.5 ? $" turned {turn:0}" : "") +
                 (body != null ? $" velocity {body.velocity}" : "") +
                 (renderer != null ? $" sprite {renderer.sprite?.name}" : "") +
                 (renderer != null && renderer.color.a != 1 ? $" alpha {renderer.color.a:0.##}" : "") +
-                (shown.activeSelf && renderer?.enabled != false ? " visible" : " hidden"));
+                (shown.activeSelf && renderer?.enabled != false ? " visible" : " hidden") +
+                (source?.isPlaying == true ? " playing " + source.clip.name : ""));
         }
         var sources = GameObject.All.Select(o => o.GetComponent<AudioSource>()).Where(s => s != null).ToList();
         output.WriteLine("sounds: " + string.Join(", ", sources.SelectMany(s => s.played).Select(c => c?.name)));

@@ -22,7 +22,7 @@ public class LevelTests : GameTest
         Assert.Contains("dialog failed stars 0 coins ---- time --:-- buttons \n", shows[2]);
         Assert.Contains("life 03 coins 0000 bullets 02 time 00:00", shows[3]);
         Assert.Contains("dialog failed stars 0 coins 0000 time 00:00 buttons HomeButton ReplayButton PlayButton", shows[3]);
-        Assert.False(Find("Music").GetComponent<UnityEngine.AudioSource>().isPlaying);
+        Assert.Contains("  Music at (0, 0, 0) visible\n", shows[3]);
     }
 
     [Fact]
@@ -38,7 +38,7 @@ public class LevelTests : GameTest
         Assert.Contains("dialog completed stars 3", shows[3]);
         Assert.Contains("sounds: audioAmazing\n", shows[3]);
         Assert.Contains("dialog completed stars 3 coins 0100 time 01:16 buttons HomeButton ReplayButton PlayButton", shows[4]);
-        Assert.True(Find("Music").GetComponent<UnityEngine.AudioSource>().isPlaying);
+        Assert.Contains("  Music at (0, 0, 0) visible playing music\n", shows[4]);
     }
 
     [Fact]

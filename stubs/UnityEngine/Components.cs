@@ -58,6 +58,7 @@ namespace UnityEngine
         /// <summary>HOST: every clip started here, in order.</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
 
+        /// <summary>HOST: whether the source's own clip plays; PlayOneShot leaves it as it is.</summary>
         public bool isPlaying { get; private set; }
 
         public void Play()
