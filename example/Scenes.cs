@@ -43,8 +43,7 @@ public static class Scenes
         // The HUD starts before the game controller, which then shows this level's values on it.
         var life = Make("LifeUI").AddComponent<LifeUIController>();
         (life.n0, life.n1, life.sprites) = (Digit(life), Digit(life), digits);
-        var coin = Make("CoinUI").AddComponent<CoinUIController>();
-        (coin.n0, coin.n1, coin.n2, coin.n3, coin.sprites) = (Digit(coin), Digit(coin), Digit(coin), Digit(coin), digits);
+        var coin = Coins("CoinUI", true);
         var timer = Timer("TimerUI", true);
         var bullet = Make("BulletUI").AddComponent<BulletUIController>();
         (bullet.n0, bullet.n1, bullet.sprites) = (Digit(bullet), Digit(bullet), digits);
@@ -57,9 +56,7 @@ public static class Scenes
         game.txtLevelCompleted = Make("TxtLevelCompleted", active: false);
         (game.star1, game.star2, game.star3) = (Make("Star1", active: false), Make("Star2", active: false), Make("Star3", active: false));
         game.timerGameOverController = Timer("GameOverTimerUI", false);
-        var dialogCoin = Make("GameOverCoinUI", active: false).AddComponent<CoinUIController>();
-        (dialogCoin.n0, dialogCoin.n1, dialogCoin.n2, dialogCoin.n3, dialogCoin.sprites) = (Digit(dialogCoin), Digit(dialogCoin), Digit(dialogCoin), Digit(dialogCoin), digits);
-        game.coinGameOverController = dialogCoin;
+        game.coinGameOverController = Coins("GameOverCoinUI", false);
         game.homeButton = Make("HomeButton", active: false);
         game.replayButoon = Make("ReplayButton", active: false);
         game.playButton = Make("PlayButton", active: false);
@@ -188,6 +185,13 @@ public static class Scenes
         foreach (MonoBehaviour owner in new MonoBehaviour[] { audio.AddComponent<AudioEffect>(), music.AddComponent<AudioMusic>() })
             foreach (var field in owner.GetType().GetFields().Where(f => f.FieldType == typeof(AudioClip)))
                 field.SetValue(owner, new AudioClip { name = field.Name });
+    }
+
+    private static CoinUIController Coins(string name, bool active)
+    {
+        var coins = Make(name, 0, "Untagged", active).AddComponent<CoinUIController>();
+        (coins.n0, coins.n1, coins.n2, coins.n3, coins.sprites) = (Digit(coins), Digit(coins), Digit(coins), Digit(coins), digits);
+        return coins;
     }
 
     private static TimerUIController Timer(string name, bool active)
