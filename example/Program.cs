@@ -51,7 +51,10 @@ public static class Program
             case "release": Input.Release(Enum.Parse<KeyCode>(words[1])); break;
             case "click": Find(words[1]).SendMessage(words[2], words.Length > 3 ? words[3] : null); break;
             case "contact": Physics2D.Contact(Find(words[1]), Find(words[2])); break;
-            case "move": Find(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), Find(words[1]).transform.position.z); break;
+            case "move":
+                var moved = Find(words[1]).transform;
+                moved.position = new Vector3(Number(words[2]), Number(words[3]), moved.position.z);
+                break;
             case "wait": Engine.Run(Number(words[1])); break;
             case "show": Show(); break;
             default: throw new ArgumentException("unknown command; use press, release, click, contact, move, wait or show");
