@@ -93,8 +93,8 @@ public class EnemyController : MonoBehaviour {
 		
 		while (direction == StartDirection.MoveLeft && !flagDestory) {
 			// Only x is meant as speed; this is a Vector2 velocity, so the z value is dropped and
-			// y is the current height.
-			GetComponent<Rigidbody2D>().velocity = new Vector3 (-2, gameObject.transform.position.y, gameObject.transform.position.z);			
+			// y keeps the body's own vertical speed.
+			GetComponent<Rigidbody2D>().velocity = new Vector3 (-2, GetComponent<Rigidbody2D>().velocity.y, gameObject.transform.position.z);			
 			// Velocity is reapplied every 0.1 s, so collisions or physics that slow the enemy are
 			// overridden quickly.
 			yield return new WaitForSeconds (0.1f);
@@ -105,7 +105,7 @@ public class EnemyController : MonoBehaviour {
 		transform.rotation = Quaternion.AngleAxis(0,Vector3.up);
 
 		while (direction == StartDirection.MoveRight && !flagDestory) {
-			GetComponent<Rigidbody2D>().velocity = new Vector3 (2, gameObject.transform.position.y, gameObject.transform.position.z);			
+			GetComponent<Rigidbody2D>().velocity = new Vector3 (2, GetComponent<Rigidbody2D>().velocity.y, gameObject.transform.position.z);			
 			yield return new WaitForSeconds (0.1f);
 		}
 	}

@@ -54,18 +54,18 @@ public class FishController : MonoBehaviour {
 	IEnumerator WalkLeft(){
 		transform.rotation = Quaternion.AngleAxis(180,Vector3.up);
 		// Velocity is reset before the loop so the new direction starts from a standstill.
-		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, gameObject.transform.position.y, gameObject.transform.position.z);		
+		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, 0, gameObject.transform.position.z);		
 		while (direction == FishDirection.MoveLeft && !flagDestory) {
-			GetComponent<Rigidbody2D>().velocity = new Vector3 (-2, gameObject.transform.position.y, gameObject.transform.position.z);			
+			GetComponent<Rigidbody2D>().velocity = new Vector3 (-2, 0, gameObject.transform.position.z);			
 			yield return new WaitForSeconds (0.1f);
 		}
 	}
 	
 	IEnumerator WalkRight(){
 		transform.rotation = Quaternion.AngleAxis(0,Vector3.up);
-		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, gameObject.transform.position.y, gameObject.transform.position.z);		
+		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, 0, gameObject.transform.position.z);		
 		while (direction == FishDirection.MoveRight && !flagDestory) {
-			GetComponent<Rigidbody2D>().velocity = new Vector3 (2, gameObject.transform.position.y, gameObject.transform.position.z);			
+			GetComponent<Rigidbody2D>().velocity = new Vector3 (2, 0, gameObject.transform.position.z);			
 			yield return new WaitForSeconds (0.1f);
 		}
 	}

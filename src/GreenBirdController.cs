@@ -64,19 +64,19 @@ public class GreenBirdController : MonoBehaviour {
 	IEnumerator WalkLeft(){
 		transform.rotation = Quaternion.AngleAxis(180,Vector3.up);
 		// Clearing velocity first stops the previous heading before the new loop takes over.
-		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, gameObject.transform.position.y, gameObject.transform.position.z);		
+		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, 0, gameObject.transform.position.z);		
 		while (direction == GreenBirdDirection.MoveLeft && !flagDestory) {
-			GetComponent<Rigidbody2D>().velocity = new Vector3 (-2, gameObject.transform.position.y, gameObject.transform.position.z);			
+			GetComponent<Rigidbody2D>().velocity = new Vector3 (-2, 0, gameObject.transform.position.z);			
 			yield return new WaitForSeconds (0.1f);
 		}
 	}
 	
 	IEnumerator WalkRight(){
 		transform.rotation = Quaternion.AngleAxis(0,Vector3.up);
-		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, gameObject.transform.position.y, gameObject.transform.position.z);		
+		GetComponent<Rigidbody2D>().velocity = new Vector3 (0, 0, gameObject.transform.position.z);		
 		// The loop stops when the direction changes or the bird is marked destroyed.
 		while (direction == GreenBirdDirection.MoveRight && !flagDestory) {
-			GetComponent<Rigidbody2D>().velocity = new Vector3 (2, gameObject.transform.position.y, gameObject.transform.position.z);			
+			GetComponent<Rigidbody2D>().velocity = new Vector3 (2, 0, gameObject.transform.position.z);			
 			yield return new WaitForSeconds (0.1f);
 		}
 	}

@@ -262,15 +262,14 @@ public class PlayerController : MonoBehaviour
             // inside the player's collider.
             Vector3 rightFire = new Vector3(1.5f, -0.1f, 0.01f) + this.transform.position;
             GameObject rightBullet = (GameObject)Instantiate(bulletShoot, rightFire, Quaternion.Euler(0, 180, 0));
-            // Only the X component of 20 acts as horizontal speed; Y is set from the player's
-            // height.
-            rightBullet.transform.GetComponent<Rigidbody2D>().velocity = new Vector3(20, gameObject.transform.position.y, gameObject.transform.position.z);
+            // Only the X component of 20 acts as horizontal speed; Y is 0, so the shot flies level.
+            rightBullet.transform.GetComponent<Rigidbody2D>().velocity = new Vector3(20, 0, gameObject.transform.position.z);
         }
         else
         {
             Vector3 leftFire = new Vector3(-1.5f, -0.1f, 0.01f) + this.transform.position;
             GameObject leftBullet = (GameObject)Instantiate(bulletShoot, leftFire, Quaternion.Euler(0, 180, 0));
-            leftBullet.transform.GetComponent<Rigidbody2D>().velocity = new Vector3(-20, gameObject.transform.position.y, gameObject.transform.position.z);
+            leftBullet.transform.GetComponent<Rigidbody2D>().velocity = new Vector3(-20, 0, gameObject.transform.position.z);
         }
 
         //SFX

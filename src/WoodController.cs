@@ -51,8 +51,8 @@ public class WoodController : MonoBehaviour
     {
         while (direction == StartDirection.MoveLeft)
         {
-            // Only X sets horizontal speed; Y is set from the object's height.
-            GetComponent<Rigidbody2D>().velocity = new Vector3(-2, gameObject.transform.position.y, gameObject.transform.position.z);
+            // Only X sets horizontal speed; Y stays 0.
+            GetComponent<Rigidbody2D>().velocity = new Vector3(-2, 0, gameObject.transform.position.z);
             yield return new WaitForSeconds(0.01f);
         }
     }
@@ -61,7 +61,7 @@ public class WoodController : MonoBehaviour
     {
         while (direction == StartDirection.MoveRight)
         {
-            GetComponent<Rigidbody2D>().velocity = new Vector3(2, gameObject.transform.position.y, gameObject.transform.position.z);
+            GetComponent<Rigidbody2D>().velocity = new Vector3(2, 0, gameObject.transform.position.z);
             yield return new WaitForSeconds(0.01f);
         }
     }

@@ -6,14 +6,14 @@ public class CreatureTests : GameTest
     [Fact]
     public void EnemyWalksTurnsAtAllButFloorAndDiesToABulletOrWater()
     {
-        var shows = Play(Level1, "wait 0.1", "show", "contact Enemy Wall", "wait 0.1", "show", "contact Enemy Floor", "wait 0.1", "show",
+        var shows = Play(Level1, "move Enemy 22 2", "wait 0.1", "show", "contact Enemy Wall", "wait 0.1", "show", "contact Enemy Floor", "wait 0.1", "show",
             "press Return", "wait 0.02", "contact BulletShoot(Clone) Enemy", "contact Enemy Wall", "wait 1.9", "show", "wait 0.2", "show").Split("scene ");
 
-        Assert.Contains("  Enemy at (22, 0, 0) turned 180 velocity (-2, 0)", shows[1]);
-        Assert.Contains("  Enemy at (22, 0, 0) velocity (2, 0)", shows[2]);
-        Assert.Contains("  Enemy at (22, 0, 0) velocity (2, 0)", shows[3]);
+        Assert.Contains("  Enemy at (22, 2, 0) turned 180 velocity (-2, 0)", shows[1]);
+        Assert.Contains("  Enemy at (22, 2, 0) velocity (2, 0)", shows[2]);
+        Assert.Contains("  Enemy at (22, 2, 0) velocity (2, 0)", shows[3]);
         Assert.Contains("sounds: audioShootBullet, audioEnemyDead\n", shows[4]);
-        Assert.Contains("  Enemy at (22, 0, 0) velocity (-2, 0)", shows[4]);
+        Assert.Contains("  Enemy at (22, 2, 0) velocity (-2, 0)", shows[4]);
         Assert.DoesNotContain("  Enemy at", shows[5]);
 
         shows = Play(Level1, "wait 0.1", "contact Enemy Water", "wait 0.9", "show", "wait 0.2", "show").Split("scene ");
@@ -39,13 +39,13 @@ public class CreatureTests : GameTest
     [Fact]
     public void FishAndBirdTurnAtEveryTouchAndAShotRemovesTheBird()
     {
-        var shows = Play(Level1, "wait 0.1", "contact Fish Wall", "contact Bird Wall", "wait 0.1", "show", "contact Fish Floor", "contact Bird Floor",
+        var shows = Play(Level1, "move Fish 26 1", "move Bird 30 1", "wait 0.1", "contact Fish Wall", "contact Bird Wall", "wait 0.1", "show", "contact Fish Floor", "contact Bird Floor",
             "wait 0.1", "show", "press Return", "wait 0.02", "contact BulletShoot(Clone) Bird", "wait 0.02", "show").Split("scene ");
 
-        Assert.Contains("  Fish at (26, 0, 0) velocity (2, 0)", shows[1]);
-        Assert.Contains("  Bird at (30, 0, 0) velocity (2, 0)", shows[1]);
-        Assert.Contains("  Fish at (26, 0, 0) turned 180 velocity (-2, 0)", shows[2]);
-        Assert.Contains("  Bird at (30, 0, 0) turned 180 velocity (-2, 0)", shows[2]);
+        Assert.Contains("  Fish at (26, 1, 0) velocity (2, 0)", shows[1]);
+        Assert.Contains("  Bird at (30, 1, 0) velocity (2, 0)", shows[1]);
+        Assert.Contains("  Fish at (26, 1, 0) turned 180 velocity (-2, 0)", shows[2]);
+        Assert.Contains("  Bird at (30, 1, 0) turned 180 velocity (-2, 0)", shows[2]);
         Assert.DoesNotContain("  Bird at", shows[3]);
         Assert.DoesNotContain("BulletShoot(Clone) at", shows[3]);
     }
@@ -53,13 +53,13 @@ public class CreatureTests : GameTest
     [Fact]
     public void WoodTurnsAtAWallOnly()
     {
-        var shows = Play(Level1, "wait 0.1", "show", "contact Wood Wall", "wait 0.1", "show", "contact Wood Floor", "wait 0.1", "show",
+        var shows = Play(Level1, "move Wood 34 1", "wait 0.1", "show", "contact Wood Wall", "wait 0.1", "show", "contact Wood Floor", "wait 0.1", "show",
             "contact Wood Wall", "wait 0.1", "show").Split("scene ");
 
-        Assert.Contains("  Wood at (34, 0, 0) velocity (-2, 0)", shows[1]);
-        Assert.Contains("  Wood at (34, 0, 0) velocity (2, 0)", shows[2]);
-        Assert.Contains("  Wood at (34, 0, 0) velocity (2, 0)", shows[3]);
-        Assert.Contains("  Wood at (34, 0, 0) velocity (-2, 0)", shows[4]);
+        Assert.Contains("  Wood at (34, 1, 0) velocity (-2, 0)", shows[1]);
+        Assert.Contains("  Wood at (34, 1, 0) velocity (2, 0)", shows[2]);
+        Assert.Contains("  Wood at (34, 1, 0) velocity (2, 0)", shows[3]);
+        Assert.Contains("  Wood at (34, 1, 0) velocity (-2, 0)", shows[4]);
     }
 
     [Fact]

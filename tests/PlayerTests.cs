@@ -34,15 +34,15 @@ public class PlayerTests : GameTest
     [Fact]
     public void ReturnAndButtonBShootAheadUntilTheAmmoRunsOut()
     {
-        var shows = Play(Level1, "wait 0.1", "press Return", "wait 0.1", "show", "contact BulletShoot(Clone) Enemy",
+        var shows = Play(Level1, "move Player 0 1", "wait 0.1", "press Return", "wait 0.1", "show", "contact BulletShoot(Clone) Enemy",
             "click Player PressDownMoveLeft", "click Player PressUpMoveLeft", "click Player PressDownButtonB", "wait 0.1", "show",
             "press Return", "wait 0.1", "show").Split("scene ");
 
         Assert.Contains("bullets 01", shows[1]);
-        Assert.Contains("BulletShoot(Clone) at (1.5, -0.1, 0.01) turned 180 velocity (20, 0)", shows[1]);
+        Assert.Contains("BulletShoot(Clone) at (1.5, 0.9, 0.01) turned 180 velocity (20, 0)", shows[1]);
         Assert.Contains("sounds: audioShootBullet, music", shows[1]);
         Assert.Contains("bullets 00", shows[2]);
-        Assert.Contains("BulletShoot(Clone) at (-1.5, -0.1, 0.01) turned 180 velocity (-20, 0)", shows[2]);
+        Assert.Contains("BulletShoot(Clone) at (-1.5, 0.9, 0.01) turned 180 velocity (-20, 0)", shows[2]);
         Assert.Single(GameObject.All, o => o.name == "BulletShoot(Clone)");
         Assert.Contains("sounds: \n", shows[3]);
     }
