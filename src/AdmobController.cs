@@ -8,7 +8,7 @@ public class AdmobController : MonoBehaviour
     public float delayTime = 1.0f;
 
     /// <summary>
-    /// Set by the loaded event and cleared only by the opened event.
+    /// Set by the loaded event; cleared when the show is scheduled and by the opened event.
     /// </summary>
     private bool IsInterstisialsAdReady;
 
@@ -44,8 +44,8 @@ public class AdmobController : MonoBehaviour
     {
         if (IsInterstisialsAdReady)
         {
-            // A new coroutine starts on every physics step until the opened event clears the flag,
-            // and each one calls ShowInterstitialAd after its own delay.
+            // Cleared here so that one coroutine calls ShowInterstitialAd for each loaded ad.
+            IsInterstisialsAdReady = false;
             StartCoroutine("ShowAdmobInterstitialAds");
         }
     }

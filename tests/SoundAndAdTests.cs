@@ -25,6 +25,15 @@ public class SoundAndAdTests : GameTest
 
         Assert.Equal(new[] { 0, 1, 1, 1, 2, 2, 3, 3 }, shows.Skip(1).Select(s => int.Parse(Regex.Match(s, @"ads opened (\d+)").Groups[1].Value)));
         Assert.Equal("level-interstitial", SA_Singleton<AndroidAdMobController>.instance.InterstisialUnitId);
+
+        Play("wait 1.1");
+        int opened = 0;
+        SA_Singleton<AndroidAdMobController>.instance.addEventListener("on_interstitial_ad_opened", () => opened++);
+        SA_Singleton<AndroidAdMobController>.instance.LoadInterstitialAd();
+        Engine.Run(0.5f);
+        Assert.Equal(0, opened);
+        Engine.Run(1);
+        Assert.Equal(1, opened);
     }
 
     [Fact]
