@@ -33,7 +33,8 @@ public class AudioEffect : MonoBehaviour
     void Awake()
     {
         // Keeps this object across scene loads. If a scene holding another instance loads, that
-        // one also persists and takes over Current.
+        // one takes over Current and the one it replaces is destroyed.
+        if (Current != null) Destroy(Current.gameObject);
         DontDestroyOnLoad(this);
         Current = this;
     }

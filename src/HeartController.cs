@@ -17,10 +17,10 @@ public class HeartController : MonoBehaviour {
 
 	void OnTriggerEnter2D (Collider2D incoming)
 	{	
-		if (incoming.gameObject.tag == "BodyCharacter") {
+		// A hidden heart was taken already: the collider stays active for 0.5 s, but a second body
+		// contact in that window counts nothing.
+		if (incoming.gameObject.tag == "BodyCharacter" && useSpriteRenderer.enabled) {
 			AudioEffect.Current.PlayGetHeart();
-			// The health is raised before the heart is hidden, and the collider stays active for
-			// 0.5 s, so a second body contact in that window could count again.
 			MainGameController.TotalHealthStat++;
 			useSpriteRenderer.enabled = false;
 			// The particle object is a child shown during the 0.5 s before the heart is destroyed.

@@ -198,8 +198,8 @@ public class MainGameController : MonoBehaviour
     /// </summary>
     private void DecreaseTime()
     {
-        // The timer freezes once the game is lost, but keeps running after GameCompleted alone.
-        if (MainGameController.GameOver == false)
+        // The timer freezes once the game is lost or completed.
+        if (MainGameController.GameOver == false && MainGameController.GameCompleted == false)
         {
             //Decrease 1Second
             gameTimer--;

@@ -37,7 +37,7 @@ public class LevelTests : GameTest
         Assert.Contains("sounds: audioGreat\n", shows[2]);
         Assert.Contains("dialog completed stars 3", shows[3]);
         Assert.Contains("sounds: audioAmazing\n", shows[3]);
-        Assert.Contains("dialog completed stars 3 coins 0100 time 01:16 buttons HomeButton ReplayButton PlayButton", shows[4]);
+        Assert.Contains("dialog completed stars 3 coins 0100 time 01:20 buttons HomeButton ReplayButton PlayButton", shows[4]);
         Assert.Contains("  Music at (0, 0, 0) visible playing music\n", shows[4]);
     }
 

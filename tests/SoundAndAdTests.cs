@@ -12,9 +12,7 @@ public class SoundAndAdTests : GameTest
 
         Assert.Contains("sounds: music\n", shows[1]);
         Assert.Contains("sounds: audioBlockEmpty, music\n", shows[2]);
-        var audios = GameObject.All.Where(o => o.name == "Audio").ToList();
-        Assert.Equal(2, audios.Count);
-        Assert.Same(audios[1], AudioEffect.Current.gameObject);
+        Assert.Same(GameObject.All.Single(o => o.name == "Audio"), AudioEffect.Current.gameObject);
     }
 
     [Fact]
