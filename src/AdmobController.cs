@@ -20,7 +20,7 @@ public class AdmobController : MonoBehaviour
     {
         // A blank or whitespace-only id skips init and loading, but the listeners below are still
         // added.
-        if (adsUnitId.ToString().Trim() != string.Empty)
+        if (adsUnitId.Trim() != string.Empty)
         {
             if (SA_Singleton<AndroidAdMobController>.instance.IsInited)
             {
@@ -54,7 +54,7 @@ public class AdmobController : MonoBehaviour
 
         // WaitForSeconds uses scaled time, so a Time.timeScale of 0 holds the ad back.
         yield return new WaitForSeconds(delayTime);
-        if (adsUnitId.ToString().Trim() != string.Empty)
+        if (adsUnitId.Trim() != string.Empty)
         {
             SA_Singleton<AndroidAdMobController>.instance.ShowInterstitialAd();
         }

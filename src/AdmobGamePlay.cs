@@ -21,7 +21,7 @@ public class AdmobGamePlay : MonoBehaviour
 
     void Awake()
     {
-        if (adsUnitId.ToString().Trim() != string.Empty)
+        if (adsUnitId.Trim() != string.Empty)
         {
             showAds = false;
             if (SA_Singleton<AndroidAdMobController>.instance.IsInited)
@@ -44,7 +44,7 @@ public class AdmobGamePlay : MonoBehaviour
     void Update()
     {
         // With no unit id, this component never shows an ad.
-        if (adsUnitId.ToString().Trim() == string.Empty)
+        if (adsUnitId.Trim() == string.Empty)
         {
             return;
         }

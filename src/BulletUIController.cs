@@ -25,7 +25,7 @@ public class BulletUIController : MonoBehaviour {
     /// </summary>
     public void SetValue(string value)
     {
-        StartCoroutine(ShowNumber(value.ToString()));
+        StartCoroutine(ShowNumber(value));
     }
     IEnumerator ShowNumber(string score)
     {

@@ -29,7 +29,7 @@ public class CoinUIController : MonoBehaviour {
 	}
 
 	public void SetValue(string value) {
-		StartCoroutine(ShowNumber(value.ToString()));
+		StartCoroutine(ShowNumber(value));
 	}
 	
 	/// <summary>

@@ -36,7 +36,7 @@ public class TimerUIController : MonoBehaviour
 
     public void SetValue(string value)
     {
-        StartCoroutine(ShowNumber(value.ToString()));
+        StartCoroutine(ShowNumber(value));
     }
 
     IEnumerator ShowNumber(string score)
