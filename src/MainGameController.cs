@@ -323,9 +323,7 @@ public class MainGameController : MonoBehaviour
             else
             {
                 aux = 0;
-                int tempScore = 0;
-                tempScore = _score;
-                tempScore -= 60;
+                int tempScore = _score - 60;
                 while (aux < 60)
                 {
                     aux++;
