@@ -337,7 +337,7 @@ public class PlayerController : MonoBehaviour
     /// Any collision counts as landing, including walls touched mid-air, and re-enables the first
     /// jump.
     /// </summary>
-    void OnCollisionEnter2D(Collision2D get)
+    void OnCollisionEnter2D(Collision2D incoming)
     {
         flagMoving = true;
         // A jump only resolves back to walk or idle if the facing is unchanged since the jump.
